@@ -322,5 +322,11 @@ namespace BioTimeCLib {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
         [System.Runtime.InteropServices.DispIdAttribute(-552)]
         public extern virtual void AboutBox();
+
+        /// <summary>
+        /// Raised by the control through _DBioTime8Events. The runtime hands each add and remove to
+        /// _DBioTime8Events_EventProvider, named on _DBioTime8Events_Event.
+        /// </summary>
+        public virtual extern event _DBioTime8Events_OnReceiveEventEventHandler OnReceiveEvent;
     }
 }
