@@ -21,11 +21,11 @@ namespace zkemkeeper
     public class CZKEMClass
     {
         /// <summary>No terminal file answers at the address given to Connect_Net.</summary>
-        public const int ErrorNoTerminal = -1;
+        private const int ErrorNoTerminal = -1;
         /// <summary>A call was made while no terminal is connected.</summary>
-        public const int ErrorNotConnected = -2;
+        private const int ErrorNotConnected = -2;
         /// <summary>The terminal has no such option, or no data of the kind asked for.</summary>
-        public const int ErrorNoData = -3;
+        private const int ErrorNoData = -3;
 
         private class Terminal
         {

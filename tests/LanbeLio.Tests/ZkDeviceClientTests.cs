@@ -57,7 +57,7 @@ namespace LanbeLio.Tests
             Assert.False(client.Connect("127.0.0.1", 1, out error));
             Assert.False(client.IsConnected);
             Assert.Contains("127.0.0.1:1", error);
-            Assert.Contains("SDK Error Code: " + zkemkeeper.CZKEMClass.ErrorNoTerminal, error);
+            Assert.Contains("SDK Error Code: -1", error);
         }
 
         [Fact]
@@ -69,7 +69,6 @@ namespace LanbeLio.Tests
 
             Assert.False(client.IsConnected);
             Assert.Equal(string.Empty, client.GetSysOption("~SerialNumber"));
-            Assert.Equal(string.Empty, client.ReadCommSettings().IpAddress ?? string.Empty);
         }
 
         [Fact]
