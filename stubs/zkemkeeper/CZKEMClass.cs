@@ -54,12 +54,8 @@ namespace zkemkeeper
             lock (Terminals)
             {
                 Terminal terminal;
-                if (path != null && !Terminals.TryGetValue(path, out terminal) && File.Exists(path))
-                {
-                    terminal = Load(path);
-                    Terminals[path] = terminal;
-                }
-                if (path == null || !Terminals.TryGetValue(path, out terminal)) return Fail(ErrorNoTerminal);
+                if (path == null || (!Terminals.TryGetValue(path, out terminal) && !File.Exists(path))) return Fail(ErrorNoTerminal);
+                if (terminal == null) Terminals[path] = terminal = Load(path);
                 _terminal = terminal;
             }
             _lastError = 0;
@@ -81,13 +77,10 @@ namespace zkemkeeper
         {
             value = string.Empty;
             if (_terminal == null) return Fail(ErrorNotConnected);
-            lock (_terminal)
+            if (!_terminal.Options.TryGetValue(option, out value))
             {
-                if (!_terminal.Options.TryGetValue(option, out value))
-                {
-                    value = string.Empty;
-                    return Fail(ErrorNoData);
-                }
+                value = string.Empty;
+                return Fail(ErrorNoData);
             }
             return true;
         }
@@ -95,7 +88,7 @@ namespace zkemkeeper
         public bool SetSysOption(int dwMachineNumber, string option, string value)
         {
             if (_terminal == null) return Fail(ErrorNotConnected);
-            lock (_terminal) _terminal.Options[option] = value;
+            _terminal.Options[option] = value;
             return true;
         }
 
