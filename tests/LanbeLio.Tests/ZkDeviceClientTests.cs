@@ -22,10 +22,16 @@ namespace LanbeLio.Tests
             Environment.SetEnvironmentVariable("ZKEM_TERMINALS", Folder);
         }
 
-        private static ZkDeviceClient ConnectTo(params string[] lines)
+        private static int WriteTerminal(string[] lines)
         {
             int port = Interlocked.Increment(ref _nextPort);
             File.WriteAllLines(Path.Combine(Folder, "127.0.0.1_" + port + ".txt"), lines);
+            return port;
+        }
+
+        private static ZkDeviceClient ConnectTo(params string[] lines)
+        {
+            int port = WriteTerminal(lines);
             var client = new ZkDeviceClient();
             string error;
             Assert.True(client.Connect("127.0.0.1", port, out error), error);
@@ -43,8 +49,7 @@ namespace LanbeLio.Tests
         [Fact]
         public void Connect_ReachesAnExistingTerminal_AndReportsTheCodeForAMissingOne()
         {
-            int port = Interlocked.Increment(ref _nextPort);
-            File.WriteAllLines(Path.Combine(Folder, "127.0.0.1_" + port + ".txt"), Network);
+            int port = WriteTerminal(Network);
             var client = new ZkDeviceClient();
             string error;
 
