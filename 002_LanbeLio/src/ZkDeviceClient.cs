@@ -282,11 +282,11 @@ namespace LanbeLio
 
             try
             {
-                if (!string.IsNullOrWhiteSpace(subnetMask)) _zk.SetSysOption(MachineNumber, "NetMask", subnetMask.Trim());
-                if (!string.IsNullOrWhiteSpace(gateway))    _zk.SetSysOption(MachineNumber, "GATEIPAddress", gateway.Trim());
-                if (!string.IsNullOrWhiteSpace(dns))        _zk.SetSysOption(MachineNumber, "DNS", dns.Trim());
-                if (!string.IsNullOrWhiteSpace(admsPort))   _zk.SetSysOption(MachineNumber, "IclockSvrPort", admsPort.Trim());
-                if (!string.IsNullOrWhiteSpace(admsUrl))    _zk.SetSysOption(MachineNumber, "ICLOCKSVRURL", admsUrl.Trim());
+                if (!string.IsNullOrWhiteSpace(subnetMask) && !SetSysOption("NetMask", subnetMask.Trim(), out error)) return false;
+                if (!string.IsNullOrWhiteSpace(gateway)    && !SetSysOption("GATEIPAddress", gateway.Trim(), out error)) return false;
+                if (!string.IsNullOrWhiteSpace(dns)        && !SetSysOption("DNS", dns.Trim(), out error)) return false;
+                if (!string.IsNullOrWhiteSpace(admsPort)   && !SetSysOption("IclockSvrPort", admsPort.Trim(), out error)) return false;
+                if (!string.IsNullOrWhiteSpace(admsUrl)    && !SetSysOption("ICLOCKSVRURL", admsUrl.Trim(), out error)) return false;
 
                 return true;
             }
@@ -541,10 +541,10 @@ namespace LanbeLio
                 }
 
                 string enrollNumber;
-                int verifyMode, year, month, day, hour, minute, second, workCode;
+                int verifyMode, inOutMode, year, month, day, hour, minute, second;
                 int RE = 0;
 
-                while (_zk.SSR_GetGeneralLogData(MachineNumber, out enrollNumber, out verifyMode, out year, out month, out day, out hour, out minute, out second, out workCode, ref RE))
+                while (_zk.SSR_GetGeneralLogData(MachineNumber, out enrollNumber, out verifyMode, out inOutMode, out year, out month, out day, out hour, out minute, out second, ref RE))
                 {
                     if (string.IsNullOrWhiteSpace(enrollNumber)) continue;
 
@@ -565,9 +565,9 @@ namespace LanbeLio
                     else if (verifyMode == 15 || verifyMode == 25) verModeLabel = "face";
 
                     string punchTypeLabel = "auto";
-                    // Work code 0 maps to check_in, 1 to check_out, and any other value to auto.
-                    if (workCode == 0) punchTypeLabel = "check_in";
-                    else if (workCode == 1) punchTypeLabel = "check_out";
+                    // In/out mode 0 maps to check_in, 1 to check_out, and any other value to auto.
+                    if (inOutMode == 0) punchTypeLabel = "check_in";
+                    else if (inOutMode == 1) punchTypeLabel = "check_out";
 
                     logs.Add(new AttendanceLogRecord
                     {
@@ -621,9 +621,11 @@ namespace LanbeLio
                     UseShellExecute = true
                 };
 
-                var proc = Process.Start(psi);
-                // Blocks the calling thread until the script exits.
-                if (proc != null) proc.WaitForExit();
+                using (var proc = Process.Start(psi))
+                {
+                    // Blocks the calling thread until the script exits.
+                    if (proc != null) proc.WaitForExit();
+                }
 
                 return true;
             }

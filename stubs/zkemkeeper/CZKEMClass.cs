@@ -4,12 +4,13 @@
 //
 // A terminal is one text file named <ip>_<port>.txt in the folder that the environment variable
 // ZKEM_TERMINALS names. Lines are key=value; '#' starts a comment. The keys clock, user,
-// fingerprint, face and log are the terminal's data, every other key is one of its options:
+// fingerprint, face and log are the terminal's data, every other key is one of its options (an
+// option the file does not hold is refused when written, as firmware without it refuses it):
 //   clock=<seconds the terminal clock runs ahead of the PC clock, negative when behind>
 //   user=<id>|<name>|<password>|<privilege>|<enabled 1/0>|<card number>
 //   fingerprint=<user id>|<finger index>|<template>
 //   face=<user id>|<template>
-//   log=<user id>|<verify mode>|<year>|<month>|<day>|<hour>|<minute>|<second>|<work code>
+//   log=<user id>|<verify mode>|<in/out mode>|<year>|<month>|<day>|<hour>|<minute>|<second>|<work code>
 // The file is read when its terminal is first connected. Later changes (options, clock) stay in
 // memory for the rest of the process, as a terminal keeps them, and are never written back.
 using System;
@@ -88,6 +89,7 @@ namespace zkemkeeper
         public bool SetSysOption(int dwMachineNumber, string option, string value)
         {
             if (_terminal == null) return Fail(ErrorNotConnected);
+            if (!_terminal.Options.ContainsKey(option)) return Fail(ErrorNoData);
             _terminal.Options[option] = value;
             return true;
         }
@@ -225,23 +227,24 @@ namespace zkemkeeper
         }
 
         /// <summary>Returns the next attendance record of the walk, false at its end.</summary>
-        public bool SSR_GetGeneralLogData(int dwMachineNumber, out string dwEnrollNumber, out int dwVerifyMode, out int dwYear, out int dwMonth, out int dwDay, out int dwHour, out int dwMinute, out int dwSecond, out int dwWorkCode, ref int dwReserved)
+        public bool SSR_GetGeneralLogData(int dwMachineNumber, out string dwEnrollNumber, out int dwVerifyMode, out int dwInOutMode, out int dwYear, out int dwMonth, out int dwDay, out int dwHour, out int dwMinute, out int dwSecond, ref int dwWorkCode)
         {
             dwEnrollNumber = string.Empty;
-            dwVerifyMode = dwWorkCode = dwYear = dwMonth = dwDay = dwHour = dwMinute = dwSecond = 0;
+            dwVerifyMode = dwInOutMode = dwYear = dwMonth = dwDay = dwHour = dwMinute = dwSecond = 0;
             if (_terminal == null) return Fail(ErrorNotConnected);
             if (_logCursor >= _terminal.Logs.Count) return Fail(ErrorNoData);
 
             string[] log = _terminal.Logs[_logCursor++];
             dwEnrollNumber = Field(log, 0);
             int.TryParse(Field(log, 1), out dwVerifyMode);
-            int.TryParse(Field(log, 2), out dwYear);
-            int.TryParse(Field(log, 3), out dwMonth);
-            int.TryParse(Field(log, 4), out dwDay);
-            int.TryParse(Field(log, 5), out dwHour);
-            int.TryParse(Field(log, 6), out dwMinute);
-            int.TryParse(Field(log, 7), out dwSecond);
-            int.TryParse(Field(log, 8), out dwWorkCode);
+            int.TryParse(Field(log, 2), out dwInOutMode);
+            int.TryParse(Field(log, 3), out dwYear);
+            int.TryParse(Field(log, 4), out dwMonth);
+            int.TryParse(Field(log, 5), out dwDay);
+            int.TryParse(Field(log, 6), out dwHour);
+            int.TryParse(Field(log, 7), out dwMinute);
+            int.TryParse(Field(log, 8), out dwSecond);
+            int.TryParse(Field(log, 9), out dwWorkCode);
             return true;
         }
 

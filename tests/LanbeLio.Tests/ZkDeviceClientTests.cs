@@ -99,6 +99,11 @@ namespace LanbeLio.Tests
             Assert.Equal(new[] { "255.255.255.0", "10.0.0.1", "8.8.8.8", "443", "https://hr.example/iclock" },
                 new[] { s.NetMask, s.Gateway, s.Dns, s.AdmsPort, s.AdmsUrl });
 
+            // A terminal without the DNS option refuses that write, and the update reports it.
+            client = ConnectTo("NetMask=255.0.0.0", "GATEIPAddress=10.0.0.1", "IclockSvrPort=80", "ICLOCKSVRURL=adms.example");
+            Assert.False(client.UpdateCommSettings("255.255.255.0", "10.0.0.254", "8.8.8.8", "443", "push.example", out error));
+            Assert.Equal("Failed to set 'DNS' (Error Code: -3).", error);
+
             client.Disconnect();
             Assert.False(client.UpdateCommSettings("a", "b", "c", "d", "e", out error));
             Assert.Equal("Please connect to the biometric device first.", error);
@@ -192,17 +197,17 @@ namespace LanbeLio.Tests
         }
 
         [Fact]
-        public void PullAttendanceLogs_LabelsModesAndWorkCodes_AndSkipsImpossibleDates()
+        public void PullAttendanceLogs_LabelsModesAndInOutModes_AndSkipsImpossibleDates()
         {
             var client = ConnectTo(
-                "log=7|1|2026|12|14|9|2|11|0",
-                "log=7|0|2026|12|14|9|5|0|1",
-                "log=8|3|2026|12|14|9|6|0|2",
-                "log=8|2|2026|2|30|9|7|0|0",
-                "log=8|4|2026|12|14|9|8|0|0",
-                "log=8|15|2026|12|14|9|9|0|0",
-                "log= |25|2026|12|14|9|10|0|0",
-                "log=9|25|2026|12|14|9|11|0|0");
+                "log=7|1|0|2026|12|14|9|2|11|5",
+                "log=7|0|1|2026|12|14|9|5|0|0",
+                "log=8|3|2|2026|12|14|9|6|0|1",
+                "log=8|2|0|2026|2|30|9|7|0|0",
+                "log=8|4|0|2026|12|14|9|8|0|1",
+                "log=8|15|0|2026|12|14|9|9|0|0",
+                "log= |25|0|2026|12|14|9|10|0|0",
+                "log=9|25|0|2026|12|14|9|11|0|0");
             string error;
 
             var logs = client.PullAttendanceLogs(out error);
@@ -210,6 +215,7 @@ namespace LanbeLio.Tests
             Assert.Null(error);
             Assert.Equal(new[] { "7", "7", "8", "8", "8", "9" }, logs.Select(l => l.EmployeeCode));
             Assert.Equal(new DateTime(2026, 12, 14, 9, 2, 11), logs[0].PunchTime);
+            Assert.Equal(new DateTime(2026, 12, 14, 9, 5, 0), logs[1].PunchTime);
             Assert.Equal(new[] { "fingerprint", "pin", "pin", "rfid", "face", "face" }, logs.Select(l => l.VerificationMode));
             Assert.Equal(new[] { "check_in", "check_out", "auto", "check_in", "check_in", "check_in" }, logs.Select(l => l.PunchType));
 
