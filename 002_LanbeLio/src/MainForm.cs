@@ -218,7 +218,7 @@ namespace LanbeLio
             pnlFooter.Paint += (s, e) =>
             {
                 // This draws a one-pixel top border that separates the footer from the body.
-                e.Graphics.DrawLine(new Pen(ColorBorder), 0, 0, pnlFooter.Width, 0);
+                using (Pen pen = new Pen(ColorBorder)) e.Graphics.DrawLine(pen, 0, 0, pnlFooter.Width, 0);
             };
 
             _lblFooter = new Label

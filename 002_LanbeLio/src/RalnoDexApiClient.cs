@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -85,6 +86,7 @@ namespace LanbeLio
             }
             catch (WebException webEx)
             {
+                if (webEx.Response != null) webEx.Response.Close();
                 error = "Unable to reach RalnoDex server. Your firewall or network may be blocking outbound HTTPS.\n\nDetails: " + webEx.Message;
                 return false;
             }
@@ -155,7 +157,7 @@ namespace LanbeLio
                         if (i > 0) jsonBuilder.Append(",");
                         jsonBuilder.Append("{")
                             .Append("\"employeeCode\":\"").Append(EscapeJson(l.EmployeeCode)).Append("\",")
-                            .Append("\"punchTime\":\"").Append(l.PunchTime.ToString("yyyy-MM-ddTHH:mm:ss+05:30")).Append("\",")
+                            .Append("\"punchTime\":\"").Append(l.PunchTime.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture)).Append("\",")
                             .Append("\"verificationMode\":\"").Append(EscapeJson(l.VerificationMode)).Append("\",")
                             .Append("\"punchType\":\"").Append(EscapeJson(l.PunchType)).Append("\"")
                             .Append("}");

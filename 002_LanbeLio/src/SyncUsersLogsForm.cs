@@ -176,14 +176,16 @@ namespace LanbeLio
             try
             {
                 string err;
-                _users = _client.PullEnrolledUsers(out err);
-                // A non-empty err counts as failure no matter what list came back. Returning here
-                // still restores the cursor, because the finally block runs.
+                List<HardwareUserRecord> users = _client.PullEnrolledUsers(out err);
+                // A non-empty err counts as failure no matter what list came back, and the users of
+                // the last good pull stay. Returning here still restores the cursor, because the
+                // finally block runs.
                 if (!string.IsNullOrEmpty(err))
                 {
                     MessageBox.Show(err, "Pull Users Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+                _users = users;
 
                 // Rows are cleared before refilling, so pulling again replaces the grid contents
                 // instead of duplicating them.
@@ -222,12 +224,13 @@ namespace LanbeLio
             try
             {
                 string err;
-                _logs = _client.PullAttendanceLogs(out err);
+                List<AttendanceLogRecord> logs = _client.PullAttendanceLogs(out err);
                 if (!string.IsNullOrEmpty(err))
                 {
                     MessageBox.Show(err, "Pull Logs Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
+                _logs = logs;
 
                 _gridLogs.Rows.Clear();
                 // The cap applies only to what is displayed; _logs keeps every record for the

@@ -112,7 +112,7 @@ namespace LanbeLio.Tests
                     "{\"serialNumber\":\"SN\\\"1\",\"users\":[" +
                     "{\"biometricId\":\"7\",\"name\":\"A \\\"B\\\"\\\\C\\n\\tD\",\"cardNumber\":\"0099\",\"fingerprintCount\":2,\"hasFace\":true,\"hasCard\":true,\"hasPassword\":false,\"privilege\":\"Super Admin\",\"enabled\":false}," +
                     "{\"biometricId\":\"8\",\"name\":\"\",\"cardNumber\":\"\",\"fingerprintCount\":0,\"hasFace\":false,\"hasCard\":false,\"hasPassword\":true,\"privilege\":\"User\",\"enabled\":true}]," +
-                    "\"logs\":[{\"employeeCode\":\"7\",\"punchTime\":\"2026-12-14T09:02:11+05:30\",\"verificationMode\":\"face\",\"punchType\":\"check_out\"}]}",
+                    "\"logs\":[{\"employeeCode\":\"7\",\"punchTime\":\"2026-12-14T09:02:11" + new DateTimeOffset(logs[0].PunchTime).ToString("zzz") + "\",\"verificationMode\":\"face\",\"punchType\":\"check_out\"}]}",
                     server.Body);
             }
 
