@@ -30,8 +30,9 @@ namespace RalnoDexServer
 
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://localhost:" + port + "/");
             listener.Start();
-            Console.WriteLine("RalnoDex stand-in listening on http://127.0.0.1:" + port + " (Ctrl+C stops it)");
+            Console.WriteLine("RalnoDex stand-in listening on http://127.0.0.1:" + port + " and http://localhost:" + port + " (Ctrl+C stops it)");
 
             while (true)
             {
