@@ -542,9 +542,9 @@ namespace LanbeLio
 
                 string enrollNumber;
                 int verifyMode, inOutMode, year, month, day, hour, minute, second;
-                int RE = 0;
+                int workCode = 0;
 
-                while (_zk.SSR_GetGeneralLogData(MachineNumber, out enrollNumber, out verifyMode, out inOutMode, out year, out month, out day, out hour, out minute, out second, ref RE))
+                while (_zk.SSR_GetGeneralLogData(MachineNumber, out enrollNumber, out verifyMode, out inOutMode, out year, out month, out day, out hour, out minute, out second, ref workCode))
                 {
                     if (string.IsNullOrWhiteSpace(enrollNumber)) continue;
 
