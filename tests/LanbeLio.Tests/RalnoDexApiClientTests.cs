@@ -19,7 +19,6 @@ namespace LanbeLio.Tests
         private sealed class RecordingServer : IDisposable
         {
             private readonly HttpListener _listener = new HttpListener();
-            private readonly Task _served;
             public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";
             public string Method, Path, ContentType, Body;
 
@@ -27,7 +26,7 @@ namespace LanbeLio.Tests
             {
                 _listener.Prefixes.Add(Url);
                 _listener.Start();
-                _served = Task.Run(() =>
+                Task.Run(() =>
                 {
                     HttpListenerContext context = _listener.GetContext();
                     Method = context.Request.HttpMethod;
